@@ -18,7 +18,7 @@ public class HelmetThemes
         /// As the first member this is 0, the enum's default, so an unset identifier reads as none;
         /// GetThemeIdentifier returns it when no look matches.
         /// </summary>
-        none,
+        NONE,
         herohelmTheme01,
         herohelmTheme02,
         starhelmTheme01,
@@ -448,7 +448,7 @@ public class HelmetThemes
         }
 
         // Reached for an unknown helmet or an unmatched index, and logs nothing in either case.
-        return ThemeIdentifier.none;
+        return ThemeIdentifier.NONE;
     }
 
     /// <summary>
