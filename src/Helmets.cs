@@ -121,7 +121,7 @@ public class Helmets
             if (helmDic.ContainsKey("price"))
                 helm.price = (int)(long)helmDic["price"];
             if (helmDic.ContainsKey("unlockType"))
-                helm.unlockType = (UnlockType)(int)helmDic["unlockType"];
+                helm.unlockType = (UnlockType)(int)(long)helmDic["unlockType"];
             if (helmDic.ContainsKey("description"))
             {
                 try
