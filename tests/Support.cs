@@ -32,7 +32,7 @@ namespace Tests
 
 		/// <summary>
 		/// Points the player's save at a new folder, holding the given save when there is one, and
-		/// drops the loaded player so that the next use loads it.
+		/// drops the loaded player so that the next use loads it. Returns the save's path.
 		/// </summary>
 		public static string NewPlayer(string save)
 		{
@@ -42,8 +42,23 @@ namespace Tests
 			{
 				File.WriteAllText(Path.Combine(Application.persistentDataPath, "PlayerInfo.txt"), save);
 			}
-			typeof(PlayerInfo).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+			ReloadPlayer();
 			return Path.Combine(Application.persistentDataPath, "PlayerInfo.txt");
+		}
+
+		/// <summary>
+		/// Drops the loaded player, so that the next use loads the save again.
+		/// </summary>
+		public static void ReloadPlayer()
+		{
+			typeof(PlayerInfo).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		}
+
+		public static void AssertAt(Vector3 expected, Vector3 actual)
+		{
+			Assert.Equal(expected.x, actual.x, 3);
+			Assert.Equal(expected.y, actual.y, 3);
+			Assert.Equal(expected.z, actual.z, 3);
 		}
 	}
 }
