@@ -9,8 +9,7 @@ using System.Collections.Generic;
 public class HelmetCustomizationData
 {
 	/// <summary>
-	/// A helm may map to null when its theme list failed to load. The getters treat a null map as
-	/// no data.
+	/// A helm whose theme list failed to load maps to an empty map, which reads as no data.
 	/// </summary>
 	private Dictionary<Helmets.HelmType, Dictionary<HelmetThemes.ThemeIdentifier, CustomizationData>> _customizationData;
 	private bool _dirty;
@@ -47,8 +46,8 @@ public class HelmetCustomizationData
 	}
 
 	/// <summary>
-	/// Parses the part of one helm after '='. An empty string or more than two themes returns null
-	/// rather than an empty map. A theme without exactly three values is logged and left out.
+	/// Parses the part of one helm after '='. An empty string or more than two themes returns an
+	/// empty map. A theme without exactly three values is logged and left out.
 	/// </summary>
 	private Dictionary<HelmetThemes.ThemeIdentifier, CustomizationData> GetCustomizationValues(string rawValues)
 	{
@@ -90,7 +89,7 @@ public class HelmetCustomizationData
 				UnityEngine.Debug.LogError("Incorrect number of themes for a specific helm.");
 			}
 		}
-		return null;
+		return retVal;
 	}
 
 	/// <summary>
@@ -115,7 +114,7 @@ public class HelmetCustomizationData
 	}
 
 	/// <summary>
-	/// NONE, an unknown helm, a null theme map or a missing theme all read as false. IsThemeActive
+	/// NONE, an unknown helm, an empty theme map or a missing theme all read as false. IsThemeActive
 	/// and IsThemeOwned follow the same rule.
 	/// </summary>
 	public bool HasThemeBeenSeen(Helmets.HelmType helmType, HelmetThemes.ThemeIdentifier themeId)
@@ -348,7 +347,7 @@ public class HelmetCustomizationData
 	/// <summary>
 	/// Inverse of ParseCustomizationData. Dictionary order is not fixed, but parsing does not rely
 	/// on it. No helms gives an empty string. A helm with an empty theme map writes "Helm=", which
-	/// reloads as a null map.
+	/// reloads as an empty map.
 	/// </summary>
 	public string ToSerializedString()
     {

@@ -38,13 +38,17 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MoreThanTwoThemesLeaveTheHelmWithoutData()
+		public void MoreThanTwoThemesOrNoneLeaveTheHelmWithoutData()
 		{
 			HelmetCustomizationData data = null;
-			string logs = Support.Logs(() => data = new HelmetCustomizationData("rome=romeTheme01#True:True:True,romeTheme02#True:True:True,romeTheme01#True:True:True"));
+			string logs = Support.Logs(() => data = new HelmetCustomizationData("rome=romeTheme01#True:True:True,romeTheme02#True:True:True,romeTheme01#True:True:True;skullfire="));
 
 			Assert.Contains("Incorrect number of themes for a specific helm.", logs);
 			Assert.False(data.IsThemeOwned(Helm.rome, Theme.romeTheme01));
+			Assert.Equal("rome=;skullfire=", data.ToSerializedString());
+			data.SetThemeSeen(Helm.rome, Theme.romeTheme01);
+			data.SetThemeAcquired(Helm.skullfire, Theme.skullfireTheme1);
+			Assert.Equal("rome=romeTheme01#False:False:True;skullfire=skullfireTheme1#True:False:True", data.ToSerializedString());
 		}
 
 		[Fact]
