@@ -137,7 +137,7 @@ namespace Example
 			if (scene.popup.gameObject.activeSelf)
 			{
 				List<string> labels = new List<string>();
-				foreach (string label in new[] { "title1", "title2", "helm1Power", "helm2Power" })
+				foreach (string label in Scene.PopupLabels)
 				{
 					labels.Add("\"" + scene.Part<UILabel>(scene.popup, label).text + "\"");
 				}

@@ -13,6 +13,16 @@ namespace Example
 		public const int ScreenWidth = 960;
 		public const int ScreenHeight = 640;
 
+		/// <summary>
+		/// The overlay's badge sprites, by field name.
+		/// </summary>
+		public static readonly string[] BadgeFields = { "newSprite", "limitedSprite", "ownedSprite", "selectedSprite", "trialSprite", "giftSprite", "eggHuntSprite", "eventSpriteBubble" };
+
+		/// <summary>
+		/// The popup's labels, by field name.
+		/// </summary>
+		public static readonly string[] PopupLabels = { "title1", "title2", "helm1Power", "helm2Power" };
+
 		public UIScreenController screens;
 		public HelmetCustomizationPopup popup;
 		public HelmScreen helmScreen;
@@ -82,7 +92,7 @@ namespace Example
 		public List<string> Badges(HelmetOverlayHelper overlay)
 		{
 			List<string> badges = new List<string>();
-			foreach (string badge in new[] { "newSprite", "limitedSprite", "ownedSprite", "selectedSprite", "trialSprite", "giftSprite", "eggHuntSprite", "eventSpriteBubble" })
+			foreach (string badge in BadgeFields)
 			{
 				if (Part<UISprite>(overlay, badge).enabled)
 				{
@@ -100,7 +110,7 @@ namespace Example
 			GameObject popupObject = Object("HelmetCustomizationPopup", null, new Vector3(0, 0, 0));
 			Transform root = popupObject.transform;
 			List<object> fields = new List<object>();
-			foreach (string label in new[] { "title1", "title2", "helm1Power", "helm2Power" })
+			foreach (string label in PopupLabels)
 			{
 				fields.Add(label);
 				fields.Add(Widget<UILabel>(label, root, new Vector3(0, 0, 0)));
@@ -136,7 +146,7 @@ namespace Example
 			fields.Add(Object("Top", overlay.transform, new Vector3(0, 0, 0)).transform);
 			fields.Add("bottomOverlay");
 			fields.Add(Object("Bottom", overlay.transform, new Vector3(0, 0, 0)).transform);
-			foreach (string sprite in new[] { "newSprite", "limitedSprite", "ownedSprite", "selectedSprite", "trialSprite", "giftSprite", "eggHuntSprite", "eventSpriteBubble" })
+			foreach (string sprite in BadgeFields)
 			{
 				fields.Add(sprite);
 				fields.Add(Widget<UISprite>(sprite, overlay.transform, new Vector3(0, 0, 0)));
