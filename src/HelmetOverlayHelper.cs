@@ -21,9 +21,9 @@ public class HelmetOverlayHelper : MonoBehaviour
 
 	private bool _hasInited;
 
-	private float _topOverlayMinX = 100f;
+	private float _topOverlayMinY = 100f;
 
-	private float _topOverlayMaxX = 110f;
+	private float _topOverlayMaxY = 110f;
 
 	private Transform _cachedTransform;
 
@@ -113,7 +113,7 @@ public class HelmetOverlayHelper : MonoBehaviour
 		_cachedHelm = Helmets.helmData[_cachedType];
 		_3DClipCam = UIScreenController.Instance.Camera3DClip;
 		_2DOverlayCam = UIScreenController.Instance.CameraOverlay2dClipping;
-		_cachedTransform = base.transform;
+		_cachedTransform = transform;
 		_hasInited = true;
 		_trackerTransform = transformToTrack;
 		RefreshBubbles(initialSetup: true);
@@ -211,12 +211,12 @@ public class HelmetOverlayHelper : MonoBehaviour
 			_dirtyDist = false;
 			// Maps helmet world position to screen through the 3D camera, then to overlay world
 			// space, then into the parent's local space.
-			Vector3 vector = _cachedTransform.parent.InverseTransformPoint(_2DOverlayCam.ScreenToWorldPoint(_3DClipCam.WorldToScreenPoint(_trackerTransform.position)));
+			Vector3 trackerPosition = _cachedTransform.parent.InverseTransformPoint(_2DOverlayCam.ScreenToWorldPoint(_3DClipCam.WorldToScreenPoint(_trackerTransform.position)));
 			// SmoothStep clamps distance to 0..1. Distance 0 gives y 110, 0.5 gives 105, and 1 or
 			// more gives 100.
-			float num = Mathf.SmoothStep(_topOverlayMaxX, _topOverlayMinX, _currentDistFromCenter);
-			topOverlay.localPosition = new Vector3(vector.x, num, _cachedTransform.localPosition.z);
-			bottomOverlay.localPosition = new Vector3(vector.x, vector.y, _cachedTransform.localPosition.z);
+			float topOverlayY = Mathf.SmoothStep(_topOverlayMaxY, _topOverlayMinY, _currentDistFromCenter);
+			topOverlay.localPosition = new Vector3(trackerPosition.x, topOverlayY, _cachedTransform.localPosition.z);
+			bottomOverlay.localPosition = new Vector3(trackerPosition.x, trackerPosition.y, _cachedTransform.localPosition.z);
 		}
 	}
 }
