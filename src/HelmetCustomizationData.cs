@@ -98,19 +98,19 @@ public class HelmetCustomizationData
 	/// </summary>
 	public int GetNumberOfNewUnseenHelmThemes()
 	{
-		int newlySeenCount = 0;
+		int newUnseenCount = 0;
 		foreach(KeyValuePair<Helmets.HelmType, List<HelmetThemes.HelmetTheme>> helmTypeThemes in HelmetThemes.helmetCustomThemes)
 		{
 			foreach(HelmetThemes.HelmetTheme theme in HelmetThemes.helmetCustomThemes[helmTypeThemes.Key])
 			{
 				if(!HasThemeBeenSeen(helmTypeThemes.Key, theme.identifier) && theme.isNewInThisUpdate)
 				{
-					newlySeenCount++;
+					newUnseenCount++;
 				}
 			}
 		}
 		
-		return newlySeenCount;
+		return newUnseenCount;
 	}
 
 	/// <summary>
@@ -165,9 +165,9 @@ public class HelmetCustomizationData
 		return false;
 	}
 
-	private void LoadCustomizationData(string helmCustmoizationData)
+	private void LoadCustomizationData(string helmCustomizationData)
 	{
-		_customizationData = ParseCustomizationData(helmCustmoizationData);
+		_customizationData = ParseCustomizationData(helmCustomizationData);
 	}
 
 	private Dictionary<Helmets.HelmType, Dictionary<HelmetThemes.ThemeIdentifier, CustomizationData>> ParseCustomizationData(string rawData)
@@ -183,9 +183,9 @@ public class HelmetCustomizationData
 			{
 				try
 				{
-					int numIndex = data.IndexOf('=');
-					string key = data.Substring(0,numIndex);
-					string rawValues = data.Substring(numIndex + 1);
+					int separatorIndex = data.IndexOf('=');
+					string key = data.Substring(0,separatorIndex);
+					string rawValues = data.Substring(separatorIndex + 1);
 					// Helm names parse case-insensitively.
 					retVal.Add((Helmets.HelmType)Enum.Parse(typeof(Helmets.HelmType), key, true), GetCustomizationValues(rawValues));
 				}
