@@ -364,18 +364,17 @@ public class HelmetCustomizationData
 				j++;
 			}
 
-			string customizationData = string.Join(((',').ToString()), serializedValues);
+			string customizationData = string.Join(",", serializedValues);
 
 			serializedData[i] = pair.Key + "=" + customizationData;
 			i++;
         }
-		return string.Join(((';').ToString()), serializedData);
+		return string.Join(";", serializedData);
     }
 	
 	public bool IsDirty
 	{
 		get { return _dirty; }
-		private set {}
 	}
 
 	private struct CustomizationData
@@ -388,7 +387,7 @@ public class HelmetCustomizationData
 		{
 			// The field order here must match indices 0, 1 and 2 as read in
 			// GetCustomizationValues.
-			return ((ownsTheme.ToString()) + ':' + (isThemeActive.ToString()) + ':' + (themeHasBeenSeen.ToString()));
+			return ownsTheme.ToString() + ':' + isThemeActive + ':' + themeHasBeenSeen;
 		}
 	}
 }
