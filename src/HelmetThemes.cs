@@ -430,7 +430,7 @@ public class HelmetThemes
         // whatever helmType is, not none.
         if (tIndex < 0)
         {
-            Debug.LogWarning($"Theme index is smaller than 0");
+            Debug.LogWarning("Theme index is smaller than 0");
             return ThemeIdentifier.herohelmTheme01;
         }
 
