@@ -154,7 +154,7 @@ namespace Example
 			foreach (HelmetThemeButton button in scene.themeButtons)
 			{
 				List<string> parts = new List<string>();
-				foreach (string part in new[] { "selectedCircle", "ownedCircle", "giftBuble", "newBuble" })
+				foreach (string part in Scene.ButtonParts)
 				{
 					if (scene.Part<GameObject>(button, part).activeSelf)
 					{

@@ -23,6 +23,11 @@ namespace Example
 		/// </summary>
 		public static readonly string[] PopupLabels = { "title1", "title2", "helm1Power", "helm2Power" };
 
+		/// <summary>
+		/// The theme button's circles and bubbles, by field name.
+		/// </summary>
+		public static readonly string[] ButtonParts = { "selectedCircle", "ownedCircle", "giftBuble", "newBuble" };
+
 		public UIScreenController screens;
 		public HelmetCustomizationPopup popup;
 		public HelmScreen helmScreen;
@@ -157,7 +162,7 @@ namespace Example
 		private HelmetThemeButton ThemeButton(GameObject button)
 		{
 			List<object> fields = new List<object> { "_background", Widget<UISprite>("Background", button.transform, new Vector3(0, 0, 0)), "_icon", Widget<UISprite>("Icon", button.transform, new Vector3(0, 0, 0)) };
-			foreach (string part in new[] { "giftBuble", "newBuble", "selectedCircle", "ownedCircle" })
+			foreach (string part in ButtonParts)
 			{
 				fields.Add(part);
 				fields.Add(Object(part, button.transform, new Vector3(0, 0, 0)));
