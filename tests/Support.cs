@@ -38,12 +38,13 @@ namespace Tests
 		{
 			Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(Application.persistentDataPath);
+			string path = Path.Combine(Application.persistentDataPath, "PlayerInfo.txt");
 			if (save != null)
 			{
-				File.WriteAllText(Path.Combine(Application.persistentDataPath, "PlayerInfo.txt"), save);
+				File.WriteAllText(path, save);
 			}
 			ReloadPlayer();
-			return Path.Combine(Application.persistentDataPath, "PlayerInfo.txt");
+			return path;
 		}
 
 		/// <summary>
